@@ -1,0 +1,13 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Failure is 0, so an unset resolution reads as Failure.
+    /// </summary>
+    public enum PurchaseResolutionType
+    {
+        Failure = 0,
+        Success = 1,
+        Cancelled = 2,
+        InvalidProduct = 3
+    }
+}
