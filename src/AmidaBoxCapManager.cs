@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
-using NCMB;
 
 /// <summary>
 /// Box cap opened by a horizontal swipe at camera level 2. Opening it saves flag 1.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using System.Collections;
-using NCMB;
 
 /// <summary>
 /// Hole in the box. After the cap is open, a tap at level 2 with item 0 saves flag 2 and plays the

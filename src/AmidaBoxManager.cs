@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using System.Collections;
-using NCMB;
 
 /// <summary>
 /// The box as seen from level 1; a tap zooms to level 2. It owns the box animator and releases the

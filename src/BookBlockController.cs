@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
-using NCMB;
 
 /// <summary>
 /// One of four book blocks. A horizontal swipe moves it one slot. The slot (0 to 2) is saved in

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
-using NCMB;
 
 /// <summary>
 /// Book shelf puzzle. When all four block slots match ansBlockPos, it saves flag 24, slides the

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
-using NCMB;
 
 /// <summary>
 /// Box in a shelf corner. At level 2, with flag 65 set, flag 38 at 0 and flag 40 equal to

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
-using NCMB;
 
 /// <summary>
 /// Plate that comes off with one tap once its screw flag is set. The removal is saved under

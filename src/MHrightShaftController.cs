@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
-using NCMB;
 
 /// <summary>
 /// Shaft slot. A tap at level 1 zooms to level 2. A tap at level 2 with item 10 sets the shaft once
