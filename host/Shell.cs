@@ -10,7 +10,7 @@ using UnityEngine.UI;
 
 public static class Shell
 {
-	/// <summary>A fresh start of the game: the scenes registered, "init" loaded and played until it settles.</summary>
+	/// <summary>A fresh start of the game: the scenes registered, "init" loaded and played until the title has started (its fade still running).</summary>
 	public static void Boot()
 	{
 		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
@@ -18,7 +18,7 @@ public static class Shell
 		Sim.Reset();
 		Scenes.Register();
 		Sim.LoadScene("init");
-		Settle();
+		Sim.Settle(10f);
 	}
 
 	/// <summary>Runs the game until its tweens, coroutines and waits settle, at most 10 s of game time.</summary>
@@ -95,18 +95,11 @@ public static class Shell
 	static void Look()
 	{
 		var tappable = UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject)
-			.Where(g => Sim.Reaches(g) && HasHandler(g))
+			.Where(g => Sim.Reaches(g) && g.GetComponents<Component>().Any(c => c is UnityEngine.EventSystems.IEventSystemHandler))
 			.Select(g => Sim.Find(g.name) == g ? g.name : PathOf(g)).Distinct().ToList();
 		Sim.Output("tap: " + (tappable.Count == 0 ? "(nothing)" : string.Join(", ", tappable)));
 		foreach (var t in UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.enabled && t.text != ""))
 			Sim.Output("text " + t.name + ": " + t.text.Replace("\n", " / "));
-	}
-
-	static bool HasHandler(GameObject g)
-	{
-		for (var t = g.transform; t != null; t = t.parent)
-			if (t.gameObject.GetComponents<Component>().Any(c => c is UnityEngine.EventSystems.IEventSystemHandler)) return true;
-		return false;
 	}
 
 	/// <summary>An object's components with their public and serialized fields.</summary>
@@ -123,6 +116,9 @@ public static class Shell
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsNotSerialized)
 						Sim.Output("    " + f.Name + " = " + Format(f.GetValue(c)));
+			if (c.GetType().Assembly == typeof(Component).Assembly)
+				foreach (var p in c.GetType().GetProperties().Where(p => p.DeclaringType != typeof(Component) && p.DeclaringType != typeof(UnityEngine.Object) && p.GetIndexParameters().Length == 0))
+					Sim.Output("    " + p.Name + " = " + Format(p.GetValue(c)));
 		}
 	}
 
@@ -132,6 +128,7 @@ public static class Shell
 		if (v is string) return "\"" + v + "\"";
 		if (v is GameObject) return ((GameObject)v).name;
 		if (v is Component) return ((Component)v).name + " (" + v.GetType().Name + ")";
+		if (v is Material) return "material with texture " + Format(((Material)v).mainTexture);
 		if (v is UnityEngine.Object) return ((UnityEngine.Object)v).name;
 		if (v is IEnumerable) return "[" + string.Join(", ", ((IEnumerable)v).Cast<object>().Select(Format)) + "]";
 		return Convert.ToString(v, CultureInfo.InvariantCulture);

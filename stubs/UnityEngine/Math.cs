@@ -115,7 +115,7 @@ namespace UnityEngine
 			d %= 360.0;
 			if (d < 0) d += 360.0;
 			if (d > 359.9999) d = 0;
-			return (float)d;
+			return (float)(d + 0.0);
 		}
 
 		public static Quaternion Slerp(Quaternion a, Quaternion b, float t)

@@ -55,10 +55,14 @@ namespace UnityEngine
 			Building(build);
 		}
 
-		/// <summary>No coroutine, timed event, animation clip or scene load is waiting.</summary>
+		/// <summary>No Start, coroutine, timed event, animation clip or scene load is waiting.</summary>
 		public static bool Idle
 		{
-			get { return pendingScene == null && destroyQueue.Count == 0 && timers.Count == 0 && now >= busyUntil && !coroutines.Any(c => !c.done); }
+			get
+			{
+				return pendingScene == null && destroyQueue.Count == 0 && timers.Count == 0 && now >= busyUntil && !coroutines.Any(c => !c.done)
+					&& !behaviours.Any(mb => mb.awoken && !mb.started && mb.enabled && mb.gameObject.activeInHierarchy);
+			}
 		}
 
 		public static void Frame() { Frame(null); }
@@ -120,6 +124,9 @@ namespace UnityEngine
 
 		internal static void Busy(float seconds) { busyUntil = Math.Max(busyUntil, now + seconds); }
 		internal static void After(float seconds, Action run) { timers.Add((now + seconds, run)); }
+
+		/// <summary>Every object of the loaded scenes, active or not.</summary>
+		public static IEnumerable<GameObject> Objects { get { return world.Where(g => !g.destroyed).ToList(); } }
 
 		/// <summary>The object named so (or "parent/child"), active ones first; null if none.</summary>
 		public static GameObject Find(string path)
