@@ -220,8 +220,7 @@ public class iTween : MonoBehaviour {
 			if (method != null) {
 				GameObject target = Target("oncompletetarget");
 				if (target != null) {
-					if (args.ContainsKey("oncompleteparams")) target.SendMessage(method, Get("oncompleteparams"));
-					else target.SendMessage(method);
+					target.SendMessage(method, Get("oncompleteparams"), SendMessageOptions.DontRequireReceiver);
 				}
 			}
 		} finally {
