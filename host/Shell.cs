@@ -91,12 +91,19 @@ public static class Shell
 		return p == null ? go.name : p.gameObject.name + "/" + go.name;
 	}
 
+	/// <summary>How a command names the object: its name, "parent/child", or "name#n" where several active objects share the name (the item boxes).</summary>
+	static string Named(GameObject go)
+	{
+		var same = Sim.Objects.Where(g => g.activeInHierarchy && g.name == go.name).ToList();
+		return same.Count > 1 ? go.name + "#" + (same.IndexOf(go) + 1) : Sim.Find(go.name) == go ? go.name : PathOf(go);
+	}
+
 	/// <summary>The active objects that take a tap now, and the texts on screen.</summary>
 	static void Look()
 	{
 		var tappable = UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject)
 			.Where(g => Sim.Reaches(g) && g.GetComponents<Component>().Any(c => c is UnityEngine.EventSystems.IEventSystemHandler))
-			.Select(g => Sim.Find(g.name) == g ? g.name : PathOf(g)).Distinct().ToList();
+			.Select(g => Named(g)).Distinct().ToList();
 		Sim.Output("tap: " + (tappable.Count == 0 ? "(nothing)" : string.Join(", ", tappable)));
 		foreach (var t in UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.enabled && t.text != ""))
 			Sim.Output("text " + t.name + ": " + t.text.Replace("\n", " / "));
@@ -130,6 +137,8 @@ public static class Shell
 		if (v is Component) return ((Component)v).name + " (" + v.GetType().Name + ")";
 		if (v is Material) return "material with texture " + Format(((Material)v).mainTexture);
 		if (v is UnityEngine.Object) return ((UnityEngine.Object)v).name;
+		if (v.GetType().IsValueType && v.GetType().Assembly == typeof(GameMainManager).Assembly)
+			return "{" + string.Join(", ", v.GetType().GetFields().Select(f => f.Name + " = " + Format(f.GetValue(v)))) + "}";
 		if (v is IEnumerable) return "[" + string.Join(", ", ((IEnumerable)v).Cast<object>().Select(Format)) + "]";
 		return Convert.ToString(v, CultureInfo.InvariantCulture);
 	}

@@ -128,9 +128,12 @@ namespace UnityEngine
 		/// <summary>Every object of the loaded scenes, active or not.</summary>
 		public static IEnumerable<GameObject> Objects { get { return world.Where(g => !g.destroyed).ToList(); } }
 
-		/// <summary>The object named so (or "parent/child"), active ones first; null if none.</summary>
+		/// <summary>The object named so (or "parent/child"), active ones first; "name#n" is the n-th active one of that name (1, 2, ...). Null if none.</summary>
 		public static GameObject Find(string path)
 		{
+			int hash = path.LastIndexOf('#'), n;
+			if (hash > 0 && int.TryParse(path.Substring(hash + 1), out n))
+				return world.Where(g => !g.destroyed && g.activeInHierarchy && g.transform.MatchesPath(path.Substring(0, hash))).ElementAtOrDefault(n - 1);
 			var all = world.Where(g => !g.destroyed && g.transform.MatchesPath(path)).ToList();
 			return all.FirstOrDefault(g => g.activeInHierarchy) ?? all.FirstOrDefault();
 		}
@@ -223,7 +226,8 @@ namespace UnityEngine
 		{
 			var target = Handler<T>(go);
 			if (target == null) return;
-			foreach (var c in target.components.OfType<T>().ToArray())
+			// As Unity's event system: only enabled behaviours on the object receive the event.
+			foreach (var c in target.components.OfType<T>().Where(c => !(c is Behaviour) || ((Behaviour)(object)c).isActiveAndEnabled).ToArray())
 			{
 				try { call(c); }
 				catch (Exception ex) { LogException(ex); }
