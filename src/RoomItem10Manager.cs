@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 
 /// <summary>
-/// Item 10's pickup, active at camera level 2 once flags 16 and 83 are set. Flag 17 records the
+/// Item 10's pickup, active at camera level 2 while drawer 1 is open (flag 83). Flag 17 records the
 /// pickup.
 /// </summary>
 public class RoomItem10Manager : MonoBehaviour, IPointerDownHandler, IPointerClickHandler
@@ -43,7 +43,7 @@ public class RoomItem10Manager : MonoBehaviour, IPointerDownHandler, IPointerCli
                 case 2:
                     // Flag 17 is not checked here; repeat pickups are blocked only because the
                     // collider stays off once flag 17 is set.
-                    if (FlagManager.Instance.gimmickFlagNo[16] > 0 && FlagManager.Instance.gimmickFlagNo[83] > 0)
+                    if (FlagManager.Instance.gimmickFlagNo[83] > 0)
                     {
                         this.itemManager.itemGet(10);
                         FlagManager.Instance.saveGimmickFlag(17, 1);

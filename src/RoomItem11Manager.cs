@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 
 /// <summary>
-/// Item 11's pickup, active at camera level 2 once flags 16 and 83 are set. Flag 18 records the
+/// Item 11's pickup, active at camera level 2 while drawer 1 is open (flag 83). Flag 18 records the
 /// pickup.
 /// </summary>
 public class RoomItem11Manager : MonoBehaviour, IPointerDownHandler, IPointerClickHandler
@@ -43,7 +43,7 @@ public class RoomItem11Manager : MonoBehaviour, IPointerDownHandler, IPointerCli
                 case 2:
                     // Flag 18 is checked here because the collider is re-enabled at level 2 even
                     // after the pickup.
-                    if (FlagManager.Instance.gimmickFlagNo[18] == 0 && FlagManager.Instance.gimmickFlagNo[16] > 0 && FlagManager.Instance.gimmickFlagNo[83] > 0)
+                    if (FlagManager.Instance.gimmickFlagNo[18] == 0 && FlagManager.Instance.gimmickFlagNo[83] > 0)
                     {
                         
                         this.itemManager.itemGet(11);
