@@ -31,7 +31,7 @@ public class iTween : MonoBehaviour {
 	bool useLocal;        // moves and shakes: localPosition rather than position
 	Vector3[] points;     // moves: start, then the points to pass (MoveBy in the parent's space)
 	Vector3 fromV, toV;   // RotateTo: euler angles; RotateAdd: amount; ShakePosition: start and amplitude
-	Quaternion fromQ;     // RotateAdd: localRotation at the start
+	float turned;         // RotateAdd: the eased part of the amount turned so far (as iTween, a Rotate each frame)
 	float fromF, toF;     // ValueTo
 
 	/// <summary>Real iTween warms itself up here; the stand-in needs nothing.</summary>
@@ -144,7 +144,6 @@ public class iTween : MonoBehaviour {
 			break;
 		}
 		case Op.RotateAdd:
-			fromQ = t.localRotation;
 			toV = Axes(Get("amount") is Vector3 ? (Vector3)Get("amount") : Vector3.zero);
 			break;
 		case Op.ShakePosition:
@@ -176,7 +175,8 @@ public class iTween : MonoBehaviour {
 			break;
 		}
 		case Op.RotateAdd:
-			t.localRotation = fromQ * Quaternion.Euler(toV * e);
+			t.localRotation = t.localRotation * Quaternion.Euler(toV * (e - turned));
+			turned = e;
 			break;
 		case Op.ShakePosition: {
 			// Random offsets within the amplitude, shrinking linearly to nothing (as iTween, unaffected by easeType).
@@ -207,7 +207,7 @@ public class iTween : MonoBehaviour {
 				else t.eulerAngles = toV;
 				break;
 			case Op.RotateAdd:
-				t.localRotation = fromQ * Quaternion.Euler(toV);
+				t.localRotation = t.localRotation * Quaternion.Euler(toV * (1f - turned));
 				break;
 			case Op.ShakePosition:
 				t.localPosition = fromV;
