@@ -134,14 +134,14 @@ public class BoxRManager : MonoBehaviour, IPointerDownHandler, IPointerClickHand
 	//立てる
 	private void moveForwardFinished(){
 		// If the puzzle was already solved (flag 46), the box skips the panels and plays the
-		// opening animation straight away.
+		// opening animation straight away; boxRclearAnimFinished then releases the lock.
 		if (FlagManager.Instance.gimmickFlagNo [46] == 0) {
 			sendNotification ();
+			gameMainManager.objAnimationOff ();
 		} else {
 			this.GetComponent<Collider> ().enabled = false;
 			boxRclearAnim ();
 		}
-		gameMainManager.objAnimationOff ();
 	}
 
 	private void sendNotification(){

@@ -52,11 +52,11 @@ public class BoxRpanelController : MonoBehaviour, IPointerDownHandler, IPointerC
 		cnt [1] = 2;
 		cnt [2] = 3;
 		cnt [3] = 0;
-		// The starting local poses become the four slot targets; panelPos[cnt[i]] later picks the
-		// destination.
+		// Slot i is the starting local pose of the face whose cnt is i; panelPos[cnt[i]] later picks
+		// the destination.
 		for(int i=0; i<boxRpanels.Length; i++){
-			panelPos.Add (boxRpanels [i].transform.localPosition);
-			panelRot.Add (boxRpanels [i].transform.localEulerAngles);
+			panelPos.Add (boxRpanels [System.Array.IndexOf (cnt, i)].transform.localPosition);
+			panelRot.Add (boxRpanels [System.Array.IndexOf (cnt, i)].transform.localEulerAngles);
 		}
 
 		StartCoroutine ("initBoxRpanel");
