@@ -49,7 +49,7 @@ public partial class GameMainScene
 		hand.mhArm = Make.Obj(side + "Arm", hand.transform, new Vector3(0, 0.3f, 0.1f));
 		hand.mhGear1 = Make.Obj(side + "Gear1", hand.transform, new Vector3(0.1f, -0.1f, 0));
 		hand.mhGear2 = Make.Obj(side + "Gear2", hand.transform, new Vector3(-0.1f, -0.1f, 0));
-		hand.shelfShutterController = Shutter(isLeft);
+		hand.shelfShutterController = Sim.Find(isLeft ? "ShelfShutterLeft" : "ShelfShutterRight").GetComponent<ShelfShutterController>();
 		foreach (var up in new[] { true, false })
 		{
 			var button = Make.Solid(side + (up ? "BtnUp" : "BtnDown"), r, new Vector3(x, up ? 0.95f : 0.85f, -2.45f), false).AddComponent<MHBtnController>();
@@ -59,20 +59,6 @@ public partial class GameMainScene
 		}
 		Make.Solid(side + "GearSet", r, new Vector3(x, 1.2555f, -2.49f), false).AddComponent<MHgearSetController>().isMHleft = isLeft;
 		return hand;
-	}
-
-	/// <summary>The shelf's shutter on that side (the shelf area makes it); made here only where the shelf is not in the scene.</summary>
-	ShelfShutterController Shutter(bool isLeft)
-	{
-		string name = isLeft ? "ShelfShutterLeft" : "ShelfShutterRight";
-		var shutter = Sim.Find(name);
-		if (shutter == null)
-		{
-			shutter = Make.Obj(name, room.transform);
-			Make.Animator(shutter);
-			shutter.AddComponent<ShelfShutterController>().isLeft = isLeft;
-		}
-		return shutter.GetComponent<ShelfShutterController>();
 	}
 
 	static FlowerLeverController Lever(GameObject go, int id)
