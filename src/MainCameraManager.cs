@@ -176,6 +176,11 @@ public class MainCameraManager : MonoBehaviour
                 gameMainManager.showPlayGuide(3);
             }
         }
+        else if (FlagManager.Instance.gimmickFlagNo[81] == 3 && cameraPosLevel > 0)
+        {
+            FlagManager.Instance.saveGimmickFlag(81, 4);
+            gameMainManager.showPlayGuide(4);
+        }
     }
 
     public void initialSetUp()
