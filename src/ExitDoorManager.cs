@@ -81,6 +81,7 @@ public class ExitDoorManager : MonoBehaviour, IPointerDownHandler, IPointerClick
 		// this object.
 		iTween.RotateAdd (gameObject, iTween.Hash ("z", -30f, "time", 1f, "delay", 0.5f, "easeType", iTween.EaseType.easeInOutQuad,
 		                                           "oncomplete", "clearAnimFinish1", "oncompletetarget", gameObject));
+		StartCoroutine ("playExitDoorOpenSE");
 	}
 
 	IEnumerator playExitDoorOpenSE(){

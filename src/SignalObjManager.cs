@@ -139,6 +139,7 @@ public class SignalObjManager : MonoBehaviour, IPointerDownHandler, IPointerClic
 		// it was.
 		isInputAvailable = true;
 		activeGimmickNo = _gimmickNo;
+		inputNo.Clear();
 		switch(_gimmickNo){
 		case 0:
 			signalPlate1.SetActive(true);

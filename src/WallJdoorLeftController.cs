@@ -63,9 +63,6 @@ public class WallJdoorLeftController : MonoBehaviour, IPointerDownHandler, IPoin
 	// 部屋を閉じたときのデリゲート
 	void initialSetUp () {
 		changeMyCollider();
-
-		// changeMyCollider runs before this reset, so a door still open is first rotated shut.
-		isOpen = false;
 	}
 	
 	

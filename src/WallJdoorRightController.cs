@@ -63,9 +63,6 @@ public class WallJdoorRightController : MonoBehaviour, IPointerDownHandler, IPoi
 	// 部屋を閉じたときのデリゲート
 	void initialSetUp () {
 		changeMyCollider();
-
-		// changeMyCollider runs before this reset, so a door still open is first rotated shut.
-		isOpen = false;
 	}
 	
 	

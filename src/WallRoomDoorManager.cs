@@ -25,7 +25,7 @@ public class WallRoomDoorManager : MonoBehaviour, IPointerDownHandler, IPointerC
 
     public void OnPointerClick(PointerEventData _eventData)
     {
-        if (gameMainManager.checkGameStatus() && FlagManager.Instance.gimmickFlagNo[29] > 0)
+        if (gameMainManager.checkGameStatus() && FlagManager.Instance.gimmickFlagNo[29] > 0 && !isWallRoomDoorOpen)
         {
             openWallRoomDoor();
         }
