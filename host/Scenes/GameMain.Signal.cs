@@ -11,8 +11,10 @@ public partial class GameMainScene
 	{
 		var r = room.transform;
 
-		// The signal (made by the core): its rings open and its miss plays in clips whose end events release the input.
+		// The signal (made by the core): it stands up with a swing as a sequence starts; its rings open and its miss plays in
+		// clips whose end events release the input.
 		var rings = signal.GetComponent<Animator>();
+		rings.AddClip("isBtnActive", true, 1f, (0.5f, "playSignalStandSE"));
 		for (int i = 1; i <= 3; i++)
 		{
 			rings.AddClip("isKeyRing" + i + "Opened", true, 1f, (1f, "keyRingOpened"));
