@@ -81,6 +81,7 @@ public class PicFrameController : MonoBehaviour
 			pWaveController [i].waveAnim ();		
 		}
 		//船とかアイテム動き
+		pShipController.setWeatherVal (wPow);
 		if (isIka) {//烏賊のみ
 			pIkaController.pIkaAnim ();
 			pShipController.failSailAnim ();

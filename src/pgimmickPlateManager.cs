@@ -231,7 +231,7 @@ public class pgimmickPlateManager : MonoBehaviour,IPointerDownHandler,IBeginDrag
 	public void startPlateAnimation ()
 	{
 		string axis = string.Empty;
-		if (plateAnimTime == 0.9) {
+		if (plateAnimTime == 0.9f) {
 			axis = "y";
 		} else {
 			axis = "z";

@@ -1,0 +1,110 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The printer, the picture-frame theatre, the pyramid and the ring plate (issue 9).</summary>
+public class PrinterTests
+{
+	static int Flag(int no) { return FlagManager.Instance.gimmickFlagNo[no]; }
+
+	/// <summary>A saved game started, its cover faded, and the camera backed out to level 0.</summary>
+	static World Started(int[] items, params (int, int)[] flags)
+	{
+		var world = new World().Saved(items, flags).Boot();
+		world.Play("wait 3", "tap StartButton", "swipe down");
+		return world;
+	}
+
+	[Fact]
+	public void TheKeyGivesThePyramidTopAndItem10RaisesTheBaseForTheLensAndComesBack()
+	{
+		using (var world = Started(new[] { 1, 10 }, (3, 1), (4, 1), (16, 1), (17, 1), (83, 1)))
+		{
+			world.Play("tap PyramidSpot", "tap Pilamid", "tap Button-ItemBox(Clone)#1", "tap PilamidKeyHole",
+				"tap item4(Clone)", "tap CloseButton", "tap item8(Clone)", "tap CloseButton", "swipe down", "tap Pilamid",
+				"tap Button-ItemBox(Clone)#1", "tap PilamidHole");
+			Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { Flag(5), Flag(6), Flag(13), Flag(19) });
+			Assert.Equal(1.045f, Sim.Find("pilamidBaseParts").transform.position.y, 3);
+			world.Play("tap item12(Clone)", "tap CloseButton", "tap PilamidHole", "tap CloseButton");
+			Assert.Equal(new[] { 1, 0 }, new[] { Flag(20), Flag(19) });
+			Assert.Equal(1.0f, Sim.Find("pilamidBaseParts").transform.position.y, 3);
+			Assert.True(world.Saw("itemGet itemNo : 10"));
+		}
+	}
+
+	[Fact]
+	public void TheRingsAtAHalfTurnAndAQuarterBackUnderTheBigLidTurnThePlateOver()
+	{
+		using (var world = Started(new[] { 27 }, (5, 1), (6, 1), (7, 1)))
+		{
+			world.Play("tap RingPlateSpot", "drag pgimmickPlate1 0 -120", "drag pgimmickPlate2 0 100",
+				"tap Button-ItemBox(Clone)", "tap pgiimickPlate3");
+			Assert.Equal(new[] { 1, 0 }, new[] { Flag(8), Flag(9) });
+			var ring1 = Sim.Find("pgimmickPlate2").transform;
+			var up = ring1.TransformDirection(new Vector3(0, 1, 0));
+			world.Play("drag pgimmickPlate1 0 -120");
+			Assert.Equal(1, Flag(9));
+			Assert.NotNull(Sim.Find("item28(Clone)"));
+			Assert.Null(Sim.Find("item27(Clone)"));
+			// Ring 1's plateAnimTime is 0.9: it turns over about its own y.
+			Assert.True((ring1.TransformDirection(new Vector3(0, 1, 0)) - up).magnitude < 0.01f);
+		}
+	}
+
+	[Fact]
+	public void Dials514ThenDoorsRoofItem19AndTheLeverPrintThePage()
+	{
+		using (var world = Started(new[] { 19 }, (56, 1), (57, 1), (85, 1)))
+		{
+			world.Play("tap DeskSpot", "tap Printer", "tap PrinterLever");
+			Assert.Equal(0, Flag(61));
+			world.Play("tap Button-ItemBox(Clone)", "tap Button-ItemBox(Clone)", "tap item19(Clone)",
+				"drag item19(Clone)/block1 0 -100", "drag item19(Clone)/block2 0 100",
+				"drag item19(Clone)/block3 0 -100", "drag item19(Clone)/block3 0 -100", "tap CloseButton");
+			Assert.Equal(1, Flag(58));
+			world.Play("tap PrinterDoor", "tap PrinterRoof", "tap PrinterBody", "tap PrinterLever");
+			Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { Flag(59), Flag(60), Flag(61), Flag(62) });
+			Assert.Null(Sim.Find("printerPaper"));
+			Assert.Equal(1.144f, Sim.Find("printerBrokenPaper").transform.position.y, 3);
+			Assert.False(Sim.Find("signalPlate1").activeSelf);
+			Assert.True(Sim.Find("signalPlate3").activeSelf);
+		}
+	}
+
+	/// <summary>Driven through the stage's input where the stage is there, else straight through the frame.</summary>
+	[Fact]
+	public void TheWeatherAnswerRaisesItem22AndAWrongPressCapsizesTheShip()
+	{
+		using (var world = Started(new int[0], (73, 1)))
+		{
+			var frame = UnityEngine.Object.FindObjectOfType<PicFrameController>();
+			var stage = UnityEngine.Object.FindObjectOfType<StagePanelManager>();
+			int[] answer = { 0, 2, 0, 1, 2, 1, 0 };
+			Action<int, bool, bool> press = (id, wrong, last) =>
+			{
+				if (stage != null) stage.inputWbtnVal(id);
+				else frame.setAnimInfo(id, wrong, last);
+			};
+
+			var ship = Sim.Find("pShip").transform;
+			var start = ship.position;
+			float far = 0;
+			press(0, false, false);
+			for (int i = 0; i < 120; i++) { Sim.Frame(); far = Math.Max(far, (ship.position - start).magnitude); }
+			Assert.True(far > 0.01f);
+			world.Play("wait 0.1");
+
+			press(1, true, false);
+			world.Play("wait 0.1");
+			Assert.True(world.Saw("sound: cancel3"));
+			if (stage == null) frame.setPicObjReset();
+			for (int i = 0; i < answer.Length; i++)
+			{
+				press(answer[i], false, i == answer.Length - 1);
+				world.Play("wait 0.1");
+			}
+			Assert.Equal(2.377f, Sim.Find("item22").transform.position.y, 3);
+			Assert.True(stage == null || Flag(78) == 1);
+		}
+	}
+}
