@@ -104,6 +104,7 @@ public class PrinterTests
 				world.Play("wait 0.1");
 			}
 			Assert.Equal(2.377f, Sim.Find("item22").transform.position.y, 3);
+			Assert.Equal(0.3194f, Sim.Find("pTreasureBoxCap").transform.position.x, 3);
 			Assert.True(stage == null || Flag(78) == 1);
 		}
 	}

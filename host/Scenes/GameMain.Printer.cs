@@ -22,7 +22,8 @@ public partial class GameMainScene
 		Make.Solid("PrinterLever", printer, new Vector3(0.1f, 0, 0.2f), true, new Vector3(-90, 90, -90)).AddComponent<PrinterLeverController>();
 
 		// The theatre: five backgrounds (angle 0 is weather 0), three waves, the ship, the squid and its arms, the island,
-		// and the chest with its lid (item 22, placed by RoomItemManager, rises out of it).
+		// and the chest with its lid (item 22, placed by RoomItemManager, rises out of it). The island and the chest drift
+		// in 0.19 a right answer, seven times, to where their Start puts them once solved.
 		var frame = Make.Obj("PicFrame", r, new Vector3(0, 1.9f, -3.55f)).AddComponent<PicFrameController>();
 		var f = frame.transform;
 		frame.pBg = new GameObject[5];
@@ -37,8 +38,8 @@ public partial class GameMainScene
 		var ika = Make.Obj("pIka", f, new Vector3(-0.2f, -0.8f, 0.04f), new Vector3(-90, 0, 0)).AddComponent<PikaController>();
 		ika.ikaLeft = Make.Obj("pIkaLeft", f, new Vector3(-0.3f, -0.8f, 0.04f), new Vector3(-90, 0, 0));
 		ika.ikaRight = Make.Obj("pIkaRight", f, new Vector3(-0.1f, -0.8f, 0.04f), new Vector3(-90, 0, 0));
-		Make.Obj("pIsland", f, new Vector3(0.20227741f, 0.005031f, 0.023841f)).AddComponent<PislandController>();
-		var chest = Make.Obj("pTreasureBox", f, new Vector3(0.20171081f, 0.210611f, 0.032372f)).AddComponent<pTreasureBoxController>();
+		Make.Obj("pIsland", f, new Vector3(1.34227741f, 0.005031f, 0.023841f)).AddComponent<PislandController>();
+		var chest = Make.Obj("pTreasureBox", f, new Vector3(1.34171081f, 0.210611f, 0.032372f)).AddComponent<pTreasureBoxController>();
 		chest.tBoxCap = Make.Obj("pTreasureBoxCap", chest.transform, new Vector3(0.0077178f, 0.03653f, -0.01f));
 
 		// The pyramid's stand (the level-1 tap) and its keyhole.
