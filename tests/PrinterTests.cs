@@ -48,7 +48,20 @@ public class PrinterTests
 			Assert.Null(Sim.Find("item27(Clone)"));
 			// Ring 1's plateAnimTime is 0.9: it turns over about its own y.
 			Assert.True((ring1.TransformDirection(new Vector3(0, 1, 0)) - up).magnitude < 0.01f);
+
+			// A restart puts the solved plate and rings back as they were turned.
+			string[] parts = { "pgiimickPlate3", "pgimmickPlate1", "pgimmickPlate2" };
+			var turned = Array.ConvertAll(parts, Axes);
+			world.Boot().Play("wait 3", "tap StartButton");
+			for (int i = 0; i < parts.Length; i++)
+				Assert.True((Axes(parts[i]) - turned[i]).magnitude < 0.01f, parts[i]);
 		}
+	}
+
+	static Vector3 Axes(string name)
+	{
+		var t = Sim.Find(name).transform;
+		return t.TransformDirection(new Vector3(0, 1, 0)) + t.TransformDirection(new Vector3(0, 0, 2));
 	}
 
 	[Fact]
@@ -77,35 +90,21 @@ public class PrinterTests
 	{
 		using (var world = Started(new int[0], (73, 1)))
 		{
-			var frame = UnityEngine.Object.FindObjectOfType<PicFrameController>();
-			var stage = UnityEngine.Object.FindObjectOfType<StagePanelManager>();
-			int[] answer = { 0, 2, 0, 1, 2, 1, 0 };
-			Action<int, bool, bool> press = (id, wrong, last) =>
-			{
-				if (stage != null) stage.inputWbtnVal(id);
-				else frame.setAnimInfo(id, wrong, last);
-			};
-
+			world.Play("tap stageArea");
 			var ship = Sim.Find("pShip").transform;
 			var start = ship.position;
 			float far = 0;
-			press(0, false, false);
-			for (int i = 0; i < 120; i++) { Sim.Frame(); far = Math.Max(far, (ship.position - start).magnitude); }
+			Sim.Tap(Sim.Find("stageWeatherBtn0"));
+			for (int i = 0; i < 60; i++) { Sim.Frame(); far = Math.Max(far, (ship.position - start).magnitude); }
+			// The ship sails as far as the weather value that the frame hands it.
 			Assert.True(far > 0.01f);
-			world.Play("wait 0.1");
 
-			press(1, true, false);
-			world.Play("wait 0.1");
+			world.Play("wait 5", "tap stageWeatherBtn1");
 			Assert.True(world.Saw("sound: cancel3"));
-			if (stage == null) frame.setPicObjReset();
-			for (int i = 0; i < answer.Length; i++)
-			{
-				press(answer[i], false, i == answer.Length - 1);
-				world.Play("wait 0.1");
-			}
+			world.Play(Array.ConvertAll(new[] { 0, 2, 0, 1, 2, 1, 0 }, b => "tap stageWeatherBtn" + b));
+			Assert.Equal(1, Flag(78));
 			Assert.Equal(2.377f, Sim.Find("item22").transform.position.y, 3);
 			Assert.Equal(0.3194f, Sim.Find("pTreasureBoxCap").transform.position.x, 3);
-			Assert.True(stage == null || Flag(78) == 1);
 		}
 	}
 }

@@ -48,14 +48,17 @@ public partial class GameMainScene
 
 		// The ring plate. A ring turns about its own y, flat on the wall; its pivot is where a finger grips it (the host's
 		// drags start at an object's point), up and right of the plate's centre for the outer ring 0, down and right for ring 1.
+		// Start poses that the solving turns (plate +180 x; ring 0 answer 180 then +180 z; ring 1 answer -90 then +180 y) bring to
+		// the (180, 0, 90) that initialSetUp restores once flag 9 is set, so a solved plate looks the same after a restart.
 		var plate3 = roomItems.pgiimickPlate3.gameObject;
+		plate3.transform.localEulerAngles = new Vector3(0, 0, -90);
 		plate3.AddComponent<BoxCollider>();
 		var plate = plate3.AddComponent<pgimmickPlate3Manager>();
 		plate.pPlateManager = new pgimmickPlateManager[2];
 		for (int i = 0; i < 2; i++)
 		{
 			var grip = i == 0 ? new Vector3(0.12f, 0.06f, -0.01f) : new Vector3(0.08f, -0.04f, -0.01f);
-			var ring = Make.Solid("pgimmickPlate" + (i + 1), r, plate3.transform.position + grip, true, new Vector3(-90, 0, 0)).AddComponent<pgimmickPlateManager>();
+			var ring = Make.Solid("pgimmickPlate" + (i + 1), r, plate3.transform.position + grip, true, i == 0 ? new Vector3(0, 0, -90) : new Vector3(-90, 90, 0)).AddComponent<pgimmickPlateManager>();
 			ring.ringNo = i;
 			ring.plate3 = plate3;
 			ring.pManager = plate;
