@@ -63,8 +63,10 @@ public class OverlayTests
 			Guide(5);
 			world.Play("tap PlayGuide", "tap CloseButton");
 			Guide(6);
+			world.Play("tap PlayGuide", "swipe down", "swipe down", "tap PyramidSpot", "tap AmidaBox");
+			Guide(7);
 
-			// Guide 7 is the amida box's (issue 7); the item-bar guides go on from a game saved after it.
+			// The item-bar guides go on from a game saved before the small lid (28) comes apart.
 			world.Saved(new[] { 28, 8 }, (81, 7), (13, 1)).Boot()
 				.Play("wait 1", "tap StartButton", "tap Button-ItemBox(Clone)#1", "tap Button-ItemBox(Clone)#1");
 			Guide(8);
