@@ -35,7 +35,7 @@ public static class Build
 	public static Button Button(string name, Transform parent, Action onClick, float x = 640, float y = 360)
 	{
 		var button = Image(name, parent, x, y).gameObject.AddComponent<Button>();
-		if (onClick != null) button.onClick.AddListener(onClick);
+		button.onClick.AddListener(onClick);
 		return button;
 	}
 
