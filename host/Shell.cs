@@ -121,7 +121,7 @@ public static class Shell
 			Sim.Output("  " + c.GetType().Name);
 			for (var t = c.GetType(); t != null && t.Assembly != typeof(object).Assembly && t != typeof(UnityEngine.Object); t = t.BaseType)
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsNotSerialized)
+					if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsDefined(typeof(NonSerializedAttribute)))
 						Sim.Output("    " + f.Name + " = " + Format(f.GetValue(c)));
 			if (c.GetType().Assembly == typeof(Component).Assembly)
 				foreach (var p in c.GetType().GetProperties().Where(p => p.DeclaringType != typeof(Component) && p.DeclaringType != typeof(UnityEngine.Object) && p.GetIndexParameters().Length == 0))

@@ -409,7 +409,7 @@ namespace UnityEngine
 			for (var t = o.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.IsNotSerialized || f.IsInitOnly) continue;
+					if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.IsDefined(typeof(NonSerializedAttribute)) || f.IsInitOnly) continue;
 					var ft = f.FieldType;
 					var v = f.GetValue(o);
 					if (ft.IsArray)
@@ -421,7 +421,7 @@ namespace UnityEngine
 							for (int i = 0; i < ((Array)v).Length; i++)
 								if (((Array)v).GetValue(i) == null) ((Array)v).SetValue(New(et, depth), i);
 						}
-						else if (et.IsValueType && et.IsSerializable && !et.IsPrimitive && !et.IsEnum && et.Assembly != typeof(Sim).Assembly)
+						else if (et.IsValueType && et.IsDefined(typeof(SerializableAttribute), false) && !et.IsPrimitive && !et.IsEnum && et.Assembly != typeof(Sim).Assembly)
 							for (int i = 0; i < ((Array)v).Length; i++)
 							{
 								var e = ((Array)v).GetValue(i);
@@ -436,7 +436,7 @@ namespace UnityEngine
 
 		static bool Serializable(Type t)
 		{
-			return t.IsClass && t.IsSerializable && !typeof(Object).IsAssignableFrom(t) && t != typeof(string) && !t.IsArray && t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null;
+			return t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && !typeof(Object).IsAssignableFrom(t) && t != typeof(string) && !t.IsArray && t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null;
 		}
 
 		static object New(Type t, int depth)
