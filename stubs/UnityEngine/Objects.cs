@@ -215,7 +215,6 @@ namespace UnityEngine
 			var ps = m.GetParameters();
 			return StartCoroutine((IEnumerator)m.Invoke(this, ps.Length == 0 ? null : new[] { value }));
 		}
-		public void StopAllCoroutines() { foreach (var co in Sim.coroutines) if (co.owner == this) co.done = true; }
 	}
 
 	public class Transform : Component, IEnumerable
