@@ -58,7 +58,7 @@ public class PrinterTests
 		}
 	}
 
-	static Vector3 Axes(string name)
+	internal static Vector3 Axes(string name)
 	{
 		var t = Sim.Find(name).transform;
 		return t.TransformDirection(new Vector3(0, 1, 0)) + t.TransformDirection(new Vector3(0, 0, 2));

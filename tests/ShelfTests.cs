@@ -34,10 +34,11 @@ public class ShelfTests
 			world.Play("tap AmidaBox", "drag AmidaBoxCap 150 0", "tap AmidaBoxHole");
 			Assert.Equal(1, Flag(1));
 			Assert.Equal(0, Flag(2));
+			Assert.False(Sim.Find("signalPlate1").activeSelf);
 			world.Play("tap Button-ItemBox(Clone)", "tap AmidaBoxHole");
 			Assert.Equal(1, Flag(2));
 			Assert.True(Sim.Find("AmidaBox").GetComponent<Animator>().GetBool("amidaBallIn"));
-			Assert.True(Sim.Find("Signal").GetComponent<SignalObjManager>().returnIsInputAvailable());
+			Assert.True(Sim.Find("signalPlate1").activeSelf && Sim.Find("Signal").GetComponent<SignalObjManager>().returnIsInputAvailable());
 			var camera = Sim.Find("MainCamera").transform;
 			Assert.Equal(new Vector3(0.87f, 1.20f, 4.24f), camera.position);
 			Assert.True((camera.rotation * new Vector3(0, 0, 1)).z > 0.999f);

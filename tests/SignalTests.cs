@@ -104,6 +104,11 @@ public class SignalTests
 			Assert.Equal(0, Turn("wallJdoorLeft"));
 			world.Play("tap WallJSpot");
 			Assert.Equal(240, Turn("wallJdoorRight"));
+
+			// A restart shows the plate where the swing left it.
+			var swung = PrinterTests.Axes("wallJplate");
+			world.Boot().Play("wait 2", "tap StartButton");
+			Assert.True((PrinterTests.Axes("wallJplate") - swung).magnitude < 0.01f);
 		}
 	}
 

@@ -114,6 +114,8 @@ public partial class GameMainScene
 		signal.signalPlate1 = Make.Obj("signalPlate1", signal.transform);
 		signal.signalPlate2 = Make.Obj("signalPlate2", signal.transform);
 		signal.signalPlate3 = Make.Obj("signalPlate3", signal.transform);
+		// Shown only while a sequence waits for input (activateSignalGimmick).
+		foreach (var p in new[] { signal.signalPlate1, signal.signalPlate2, signal.signalPlate3 }) p.SetActive(false);
 		pilamidHole = Make.Solid("PilamidHole", r, new Vector3(1.4f, 1.03f, 5.07f), false).AddComponent<PilamidHoleManager>();
 		pilamidHole.pilamidBaseParts = roomItems.pilamidBaseParts.gameObject;
 

@@ -59,7 +59,8 @@ public partial class GameMainScene
 			(stage.wPanels[i] = Make.Solid("stageWeatherBtn" + i, r, new Vector3(-0.2f + 0.2f * i, 1.3f, -2.9f), false).AddComponent<stageWeatherBtnController>()).stageWeatherBtnID = i;
 
 		// The wall J box: the plate the screw (obj6) holds, and the core's two doors, which hold the parts (obj7, obj8).
-		Make.Obj("wallJplate", r, new Vector3(-4.03f, 2.4f, 3.46f)).AddComponent<WallJplateController>();
+		// The plate's start pose is one that openWalljBox's swing brings to the (97, -90, -90) its Start restores once flag 48 is set.
+		Make.Obj("wallJplate", r, new Vector3(-4.03f, 2.4f, 3.46f), new Vector3(271.32f, 121.44f, 240.71f)).AddComponent<WallJplateController>();
 		roomObjs.wallJdoorLeft.gameObject.AddComponent<BoxCollider>();
 		roomObjs.wallJdoorLeft.gameObject.AddComponent<WallJdoorLeftController>();
 		roomObjs.wallJdoorRight.gameObject.AddComponent<BoxCollider>();
