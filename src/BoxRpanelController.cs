@@ -56,7 +56,7 @@ public class BoxRpanelController : MonoBehaviour, IPointerDownHandler, IPointerC
 		// the destination.
 		for(int i=0; i<boxRpanels.Length; i++){
 			panelPos.Add (boxRpanels [System.Array.IndexOf (cnt, i)].transform.localPosition);
-			panelRot.Add (boxRpanels [System.Array.IndexOf (cnt, i)].transform.localEulerAngles);
+			panelRot.Add (boxRpanels [i].transform.localEulerAngles);
 		}
 
 		StartCoroutine ("initBoxRpanel");

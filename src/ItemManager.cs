@@ -59,7 +59,7 @@ public class ItemManager : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
         this.itemDialogManager.clearDismantleNo();
         // Fails while a combine partner is selected, so dismantling and combining never happen
         // together.
-        if(this.itemBoxesManager.returnSelectedCombineItemNo() == -1 && this.itemBoxesManager.getDismantleItemNo(_useItemNo))
+        if(this.itemBoxesManager.getDismantleItemNo(_useItemNo) && this.itemBoxesManager.returnSelectedCombineItemNo() == -1)
         {
             this.itemBoxesManager.deleteItemBox(_useItemNo);
             itemDialogManager.closeItemDlg();

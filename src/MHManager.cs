@@ -336,7 +336,6 @@ public class MHManager : MonoBehaviour, IPointerDownHandler, IPointerClickHandle
     public void shaftSetGearAnim()
     {
         mhMainGear = GameObject.Find("mhRightGear");
-
         iTween.RotateAdd(mhGear1, iTween.Hash("z", -120f, "time", 0.5f, "easeType", iTween.EaseType.easeOutSine));
         iTween.RotateAdd(mhGear2, iTween.Hash("z", -360f, "time", 0.5f, "easeType", iTween.EaseType.easeOutSine));
         iTween.RotateAdd(mhMainGear, iTween.Hash("z", 120f, "time", 0.5f, "easeType", iTween.EaseType.easeOutSine));

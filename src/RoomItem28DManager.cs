@@ -24,10 +24,8 @@ public class RoomItem28DManager
 	public void clickedResizedPanel1() {
 		// The panel opens only after the lock is removed (flag 11) and only once (flag 12).
 		if (FlagManager.Instance.gimmickFlagNo[12] == 0 && FlagManager.Instance.gimmickFlagNo[11] > 0) {
-			// Saved only once it has come apart, not while a combine partner refuses the dismantle.
-			if (itemManager.itemDismantle(28)) {
-				FlagManager.Instance.saveGimmickFlag(12, 1);
-			}
+			FlagManager.Instance.saveGimmickFlag(12, 1);
+			itemManager.itemDismantle(28);
 		}
 	}
 
