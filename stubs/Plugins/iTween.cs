@@ -53,10 +53,6 @@ public class iTween : MonoBehaviour {
 	public static void ValueTo(GameObject target, Hashtable args) { Launch(target, args, Op.ValueTo); }
 
 	static void Launch(GameObject target, Hashtable args, Op op) {
-		if (target == null) {
-			Debug.LogError("iTween: " + op + " was given no target object");
-			return;
-		}
 		iTween tween = target.AddComponent<iTween>();
 		tween.op = op;
 		tween.args = new Dictionary<string, object>();
@@ -117,8 +113,7 @@ public class iTween : MonoBehaviour {
 			} else {
 				Vector3 end = start;
 				object position = Get("position");
-				if (position is Transform) end = useLocal ? ((Transform)position).localPosition : ((Transform)position).position;
-				else if (position is Vector3) end = (Vector3)position;
+				if (position is Vector3) end = (Vector3)position;
 				points = new Vector3[] { start, Axes(end) };
 			}
 			break;
@@ -126,7 +121,7 @@ public class iTween : MonoBehaviour {
 		case Op.MoveBy: {
 			// The amount is along the object's own axes; the move is kept in the parent's space so
 			// it ends exactly where it should even if the parent moves meanwhile.
-			Vector3 amount = Axes(Get("amount") is Vector3 ? (Vector3)Get("amount") : Vector3.zero);
+			Vector3 amount = Axes(Vector3.zero);
 			useLocal = true;
 			Vector3 startLocal = t.localPosition;
 			t.position = t.position + t.TransformDirection(amount);
@@ -138,19 +133,18 @@ public class iTween : MonoBehaviour {
 			fromV = isLocal ? t.localEulerAngles : t.eulerAngles;
 			Vector3 end = fromV;
 			object rotation = Get("rotation");
-			if (rotation is Transform) end = isLocal ? ((Transform)rotation).localEulerAngles : ((Transform)rotation).eulerAngles;
-			else if (rotation is Vector3) end = (Vector3)rotation;
+			if (rotation is Vector3) end = (Vector3)rotation;
 			toV = Axes(end);
 			break;
 		}
 		case Op.RotateAdd:
-			toV = Axes(Get("amount") is Vector3 ? (Vector3)Get("amount") : Vector3.zero);
+			toV = Axes(Vector3.zero);
 			break;
 		case Op.ShakePosition:
 			// Offsets are applied to localPosition (real iTween shakes the world position; for these
 			// small amplitudes it makes no difference), so the object ends exactly where it began.
 			fromV = t.localPosition;
-			toV = Axes(Get("amount") is Vector3 ? (Vector3)Get("amount") : Vector3.zero);
+			toV = Axes(Vector3.zero);
 			break;
 		case Op.ValueTo:
 			fromF = GetFloat("from", 0f);

@@ -51,7 +51,6 @@ namespace UnityEngine
 		class Clip { public string param; public bool value; public float length; public (float time, string method)[] events; }
 		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		readonly List<Clip> clips = new List<Clip>();
-		public string state;
 
 		public void AddClip(string param, bool value, float length, params (float time, string method)[] events)
 		{
@@ -69,7 +68,7 @@ namespace UnityEngine
 			}
 		}
 		public bool GetBool(string name) { bool v; return bools.TryGetValue(name, out v) && v; }
-		public void Play(string stateName) { state = stateName; }
+		public void Play(string stateName) { }
 	}
 
 	/// <summary>A perspective camera on a 1280 x 720 screen, looking along its own +z.</summary>

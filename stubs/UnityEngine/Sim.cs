@@ -138,14 +138,14 @@ namespace UnityEngine
 			return all.FirstOrDefault(g => g.activeInHierarchy) ?? all.FirstOrDefault();
 		}
 
-		/// <summary>A collider that is on, or a UI object whose button (if any) is on and interactable, on an active object.</summary>
+		/// <summary>A collider that is on, or a UI object whose button (if any) is on, on an active object.</summary>
 		public static bool Reaches(GameObject go)
 		{
 			if (go == null || !go.activeInHierarchy) return false;
 			var col = go.GetComponent<Collider>();
 			if (col != null) return col.enabled;
 			var btn = go.GetComponent<Button>();
-			if (btn != null) return btn.enabled && btn.interactable;
+			if (btn != null) return btn.enabled;
 			return go.GetComponent<Graphic>() != null;
 		}
 

@@ -21,11 +21,10 @@ namespace UnityEngine.UI
 			public void AddListener(Action call) { listeners.Add(call); }
 			public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
 		}
-		public bool interactable = true;
 		public ButtonClickedEvent onClick = new ButtonClickedEvent();
 		public void OnPointerClick(PointerEventData eventData)
 		{
-			if (isActiveAndEnabled && interactable) onClick.Invoke();
+			if (isActiveAndEnabled) onClick.Invoke();
 		}
 	}
 }
