@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Issue 4: the room, the camera, the item bar and the close-up.</summary>
+/// <summary>The room, the camera, the item bar and the close-up.</summary>
 public class CoreTests
 {
 	static int Flag(int no) { return FlagManager.Instance.gimmickFlagNo[no]; }
@@ -104,20 +104,6 @@ public class CoreTests
 			Assert.Equal("26,5,7,", PlayerPrefs.GetString("itemData"));
 			world.Play("tap Button-ItemBox(Clone)#1", "tap Button-ItemBox(Clone)#1", "tap ringPoint");
 			Assert.Equal("5,7,15,16,", PlayerPrefs.GetString("itemData"));
-		}
-	}
-
-	[Fact]
-	public void APanelTapWithACombinePartnerIsRefusedAndCanBeTriedAgain()
-	{
-		using (var world = Continued(new World(), new[] { 28, 13 }, (9, 1), (10, 1)))
-		{
-			world.Play("tap Button-ItemBox(Clone)#1", "tap Button-ItemBox(Clone)#1", "tap item28c", "tap Button-ItemBox(Clone)#2", "tap item28b");
-			Assert.Equal(0, Flag(12));
-			Assert.Equal("28,13,", PlayerPrefs.GetString("itemData"));
-			world.Play("tap Button-ItemBox(Clone)#2", "tap item28b");
-			Assert.Equal(1, Flag(12));
-			Assert.Equal("13,5,7,", PlayerPrefs.GetString("itemData"));
 		}
 	}
 

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The desk: its three drawers, desk panel 2 and the cards (issue 6).</summary>
+/// <summary>The desk: its three drawers, desk panel 2 and the cards.</summary>
 public class DeskTests
 {
 	static int Flag(int no) { return FlagManager.Instance.gimmickFlagNo[no]; }

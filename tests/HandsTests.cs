@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 8: the magic hands, the flower and the lens hint.</summary>
+/// <summary>The magic hands, the flower and the lens hint.</summary>
 public class HandsTests
 {
 	static int Flag(int no) { return FlagManager.Instance.gimmickFlagNo[no]; }

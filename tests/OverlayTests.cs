@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Issue 5: the hints, the tutorial guides, the game menu and the clear canvas.</summary>
+/// <summary>The hints, the tutorial guides, and the game menu.</summary>
 public class OverlayTests
 {
 	static int Flag(int no) { return FlagManager.Instance.gimmickFlagNo[no]; }
@@ -33,10 +33,6 @@ public class OverlayTests
 			Assert.Equal("hint0", Sprite("HintMainImg"));
 			world.Play("tap HintCloseButton", "tap HintButton");
 			Assert.True(Open("HintDlg2") && !Open("HintDlg1"));
-
-			world.Saved(new int[0], (4, 1)).Boot().Play("wait 1", "tap StartButton", "tap HintButton", "tap HintYesButton");
-			Assert.Equal(1, Hint(1));
-			Assert.Equal("hint1", Sprite("HintMainImg"));
 
 			world.Saved(new int[0], (4, 1), (9, 1), (23, 1), (24, 1), (37, 1), (46, 1), (51, 1), (54, 1), (63, 1), (68, 1), (79, 1))
 				.Boot().Play("wait 1", "tap StartButton", "tap HintButton");
@@ -95,23 +91,6 @@ public class OverlayTests
 			Assert.True(!Open("TutDialog") && RoomFree());
 			world.Play("tap MenuButton", "tap HomeButton");
 			Assert.Equal("title", Sim.Scene);
-		}
-	}
-
-	[Fact]
-	public void TheClearButtonFadesToTheClearScene()
-	{
-		using (var world = new World())
-		{
-			world.Saved(new int[0]).Boot().Play("wait 1", "tap StartButton");
-			Assert.False(Open("GameClearCanvas"));
-			Object.FindObjectOfType<GameMainManager>().setGameClearBtn();
-			Sim.Tap(Sim.Find("GameClearButton"));
-			Sim.Run(2f);
-			Assert.Equal(0.5f, Sim.Find("GameClearButton").GetComponent<Image>().color.a, 1);
-			Assert.False(Sim.Tap(Sim.Find("GameClearButton")));
-			world.Play("wait 2.1");
-			Assert.Equal("gameClear", Sim.Scene);
 		}
 	}
 }

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The printer, the picture-frame theatre, the pyramid and the ring plate (issue 9).</summary>
+/// <summary>The printer, the picture-frame theatre, the pyramid and the ring plate.</summary>
 public class PrinterTests
 {
 	static int Flag(int no) { return FlagManager.Instance.gimmickFlagNo[no]; }
@@ -18,7 +18,7 @@ public class PrinterTests
 	[Fact]
 	public void TheKeyGivesThePyramidTopAndItem10RaisesTheBaseForTheLensAndComesBack()
 	{
-		using (var world = Started(new[] { 1, 10 }, (3, 1), (4, 1), (16, 1), (17, 1), (83, 1)))
+		using (var world = Started(new[] { 1, 10 }, (3, 1), (4, 1), (17, 1), (83, 1)))
 		{
 			world.Play("tap PyramidSpot", "tap Pilamid", "tap Button-ItemBox(Clone)#1", "tap PilamidKeyHole",
 				"tap item4(Clone)", "tap CloseButton", "tap item8(Clone)", "tap CloseButton", "swipe down", "tap Pilamid",

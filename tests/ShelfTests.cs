@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 7: the bookshelf, the amida box and the shelf boxes.</summary>
+/// <summary>The bookshelf, the amida box and the shelf boxes.</summary>
 public class ShelfTests
 {
 	static int Flag(int no) { return FlagManager.Instance.gimmickFlagNo[no]; }

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The signal, the telephone, the stage, the wall J box, the wall room and the exit.</summary>
+/// <summary>The signal, the telephone, the stage, the wall J box, the wall room and the exit with the clear canvas.</summary>
 public class SignalTests
 {
 	/// <summary>A saved game started from the title, the camera swiped back to level 0.</summary>
@@ -24,37 +24,34 @@ public class SignalTests
 	[Fact]
 	public void EachSignalSequenceOpensItsRingAndGivesItsKey()
 	{
-		using (var world = Game(new int[0]))
-		{
-			var signal = UnityEngine.Object.FindObjectOfType<SignalObjManager>();
-			world.Play("tap Signal");
-			signal.activateSignalGimmick(0);
-			world.Play(Press("111111"));
-			Assert.True(world.Saw("sound: cancel3"));
-			Assert.Equal(0, Flag(3));
-			string[] answers = { "322112", "23213", "113123" };
-			int[] opened = { 3, 22, 64 }, taken = { 4, 23, 63 };
-			for (int i = 0; i < 3; i++)
+		// Each sequence as a saved game's Start picks it up: the amida ball (2), the lens hint (21), the printer (61).
+		string[] answers = { "322112", "23213", "113123" };
+		int[] trigger = { 2, 21, 61 }, opened = { 3, 22, 64 }, taken = { 4, 23, 63 };
+		for (int i = 0; i < 3; i++)
+			using (var world = Game(new int[0], (trigger[i], 1)))
 			{
-				if (i > 0) signal.activateSignalGimmick(i);
+				world.Play("tap Signal");
+				if (i == 0)
+				{
+					world.Play(Press("111111"));
+					Assert.True(world.Saw("sound: cancel3"));
+					Assert.Equal(0, Flag(3));
+				}
 				world.Play(Press(answers[i]));
 				Assert.Equal(1, Flag(opened[i]));
 				world.Play("tap key" + (i + 1), "tap CloseButton");
 				Assert.Equal(1, Flag(taken[i]));
 			}
-		}
 	}
 
 	[Fact]
 	public void ANewSignalSequenceDropsTheInputOfTheOneBefore()
 	{
-		using (var world = Game(new int[0]))
+		using (var world = Game(new[] { 25 }, (2, 1)))
 		{
-			var signal = UnityEngine.Object.FindObjectOfType<SignalObjManager>();
 			world.Play("tap Signal");
-			signal.activateSignalGimmick(0);
 			world.Play(Press("32211"));
-			signal.activateSignalGimmick(1);
+			world.Play("swipe down", "tap DeskSpot", "tap lensHintPaper", "tap Button-ItemBox(Clone)", "tap lensHintString", "swipe down", "swipe down", "tap Signal");
 			world.Play(Press("23213"));
 			Assert.Equal(1, Flag(22));
 		}
@@ -143,6 +140,12 @@ public class SignalTests
 			world.Play("tap letter2");
 			Assert.False(Sim.Find("Canvas").activeSelf);
 			Assert.True(Sim.Find("GameClearCanvas").activeSelf);
+			Sim.Tap(Sim.Find("GameClearButton"));
+			Sim.Run(2f);
+			Assert.Equal(0.5f, Sim.Find("GameClearButton").GetComponent<UnityEngine.UI.Image>().color.a, 1);
+			Assert.False(Sim.Tap(Sim.Find("GameClearButton")));
+			world.Play("wait 2.1");
+			Assert.Equal("gameClear", Sim.Scene);
 		}
 	}
 }
