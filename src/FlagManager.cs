@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Persists game progress in PlayerPrefs as comma-separated strings: gimmick flags, hint flags,
@@ -152,7 +153,7 @@ public class FlagManager : MonoBehaviour {
 
         for (int i = 1; i < tempLoadStringListArray.Length; i ++)
         {
-            tempLoadData[i - 1] = float.Parse(tempLoadStringListArray[i]);
+            tempLoadData[i - 1] = float.Parse(tempLoadStringListArray[i], CultureInfo.InvariantCulture);
         } 
         Vector3[] tempLoadPos = new Vector3[4];
         Vector3[] tempLoadAngle = new Vector3[4];
@@ -180,17 +181,17 @@ public class FlagManager : MonoBehaviour {
 
         for (int i = 0; i < _cameraPos.Length; i++)
         {
-            // Floats are written with the current culture's formatting. A locale that uses a
-            // decimal comma would break both the comma split and float.Parse on load.
-            tempSaveStr = tempSaveStr + _cameraPos[i].x + ",";
-            tempSaveStr = tempSaveStr + _cameraPos[i].y + ",";
-            tempSaveStr = tempSaveStr + _cameraPos[i].z + ",";
+            // Floats are written in the invariant culture, so a locale that uses a decimal comma
+            // neither breaks the comma split nor float.Parse on load.
+            tempSaveStr = tempSaveStr + _cameraPos[i].x.ToString(CultureInfo.InvariantCulture) + ",";
+            tempSaveStr = tempSaveStr + _cameraPos[i].y.ToString(CultureInfo.InvariantCulture) + ",";
+            tempSaveStr = tempSaveStr + _cameraPos[i].z.ToString(CultureInfo.InvariantCulture) + ",";
 
-            tempSaveStr = tempSaveStr + _cameraAngles[i].x + ",";
-            tempSaveStr = tempSaveStr + _cameraAngles[i].y + ",";
-            tempSaveStr = tempSaveStr + _cameraAngles[i].z + ",";
+            tempSaveStr = tempSaveStr + _cameraAngles[i].x.ToString(CultureInfo.InvariantCulture) + ",";
+            tempSaveStr = tempSaveStr + _cameraAngles[i].y.ToString(CultureInfo.InvariantCulture) + ",";
+            tempSaveStr = tempSaveStr + _cameraAngles[i].z.ToString(CultureInfo.InvariantCulture) + ",";
 
-            tempSaveStr = tempSaveStr + _cameraFOV[i] + ",";
+            tempSaveStr = tempSaveStr + _cameraFOV[i].ToString(CultureInfo.InvariantCulture) + ",";
         }
 
         PlayerPrefs.SetString(FlagManager.FLAG_CAMERA, tempSaveStr);

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -31,6 +32,17 @@ public class CoreTests
 			Assert.Equal(0, Level());
 			Assert.Equal(new Vector3(0, 1.54f, 4.6f), Sim.Find("MainCamera").transform.position);
 			Assert.Equal("item0", Sprite("ItemImage"));
+
+			// On a device whose locale writes a decimal comma, the view is saved and read back the same.
+			var comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+			comma.NumberFormat.NumberDecimalSeparator = ",";
+			CultureInfo.CurrentCulture = comma;
+			world.Play("swipe left");
+			var seen = Sim.Find("MainCamera").transform.position;
+			world.Boot();
+			CultureInfo.CurrentCulture = comma;
+			world.Play("wait 1", "tap StartButton");
+			Assert.Equal(seen, Sim.Find("MainCamera").transform.position);
 		}
 	}
 
