@@ -28,15 +28,17 @@ public class PrinterBPaperController : MonoBehaviour,IPointerDownHandler,IPointe
     public void OnPointerClick(PointerEventData _eventData) {
         if(gameMainManager.checkGameStatus()){
             // The lift and return rotations are relative (RotateAdd +60 / -60), so the two
-            // branches must stay paired or the page will drift in angle.
+            // branches must stay paired, and each turn holds the lock until it ends, or the page
+            // will drift in angle.
+            gameMainManager.objAnimationOn();
             if(isPicked){
                 isPicked = false;
                 iTween.MoveTo(this.gameObject, iTween.Hash("position", new Vector3(-3.41f,1.144f,1.48f),"time", 0.5f, "easeType", iTween.EaseType.easeInOutQuad));
-                iTween.RotateAdd(this.gameObject, iTween.Hash("y", -60f,"time",0.5f, "easeType", iTween.EaseType.easeInOutQuad));
+                iTween.RotateAdd(this.gameObject, iTween.Hash("y", -60f,"time",0.5f, "easeType", iTween.EaseType.easeInOutQuad, "oncomplete", "bPaperOut2Finished", "oncompletetarget", this.gameObject));
             }else if(!isPicked){
                 isPicked = true;
                 iTween.MoveTo(this.gameObject, iTween.Hash("position", new Vector3(-3.055f,1.592f,1.508f),"time", 0.5f, "easeType", iTween.EaseType.easeInOutQuad));
-                iTween.RotateAdd(this.gameObject, iTween.Hash("y", 60f,"time",0.5f, "easeType", iTween.EaseType.easeInOutQuad));
+                iTween.RotateAdd(this.gameObject, iTween.Hash("y", 60f,"time",0.5f, "easeType", iTween.EaseType.easeInOutQuad, "oncomplete", "bPaperOut2Finished", "oncompletetarget", this.gameObject));
             }
                       
         } 
@@ -84,7 +86,7 @@ public class PrinterBPaperController : MonoBehaviour,IPointerDownHandler,IPointe
     }
 
     /// <summary>
-    /// Ends the animation lock. It is only reached through the chained oncomplete callbacks above.
+    /// Ends the animation lock. It is reached through the oncomplete callbacks above.
     /// </summary>
     void bPaperOut2Finished () {
         gameMainManager.objAnimationOff();

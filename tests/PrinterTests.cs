@@ -81,6 +81,13 @@ public class PrinterTests
 			Assert.Equal(1.144f, Sim.Find("printerBrokenPaper").transform.position.y, 3);
 			Assert.False(Sim.Find("signalPlate1").activeSelf);
 			Assert.True(Sim.Find("signalPlate3").activeSelf);
+
+			// A second tap while the page still rises takes no part in its turn: one more tap lays it back as it was.
+			var rest = Axes("printerBrokenPaper");
+			Sim.Tap(Sim.Find("printerBrokenPaper"));
+			Sim.Tap(Sim.Find("printerBrokenPaper"));
+			world.Play("wait 1", "tap printerBrokenPaper");
+			Assert.True((Axes("printerBrokenPaper") - rest).magnitude < 0.01f);
 		}
 	}
 
