@@ -209,11 +209,11 @@ public class pgimmickPlateManager : MonoBehaviour,IPointerDownHandler,IBeginDrag
 		} else {
 			inputAngle = inputAngle + totalAngle;
 		}
-		// Only exactly plus or minus 360 is folded to 0; other values beyond a single turn are
-		// kept.
-		if (inputAngle == 360) {
+		// A whole turn or more either way is folded back by one turn (each drag adds at most one),
+		// so the angle stays within a single turn.
+		if (inputAngle >= 360) {
 			inputAngle -= 360;
-		} else if (inputAngle == -360) {
+		} else if (inputAngle <= -360) {
 			inputAngle += 360;
 		}
 

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 /// <summary>The printer, the picture-frame theatre, the pyramid and the ring plate.</summary>
@@ -56,6 +57,37 @@ public class PrinterTests
 			for (int i = 0; i < parts.Length; i++)
 				Assert.True((Axes(parts[i]) - turned[i]).magnitude < 0.01f, parts[i]);
 		}
+	}
+
+	[Fact]
+	public void TwoThreeQuarterTurnsBackCountAsTheHalfTurnTheyLeave()
+	{
+		using (var world = Started(new int[0], (5, 1), (6, 1), (7, 1), (8, 1)))
+		{
+			world.Play("tap RingPlateSpot", "drag pgimmickPlate2 0 100");
+			ThreeQuartersBack("pgimmickPlate1");
+			Assert.Equal(0, Flag(9));
+			ThreeQuartersBack("pgimmickPlate1");
+			Assert.Equal(1, Flag(9));
+		}
+	}
+
+	/// <summary>A finger taken three quarters of the way round the plate's centre, against the clock, as the event system hands the drag to the ring.</summary>
+	static void ThreeQuartersBack(string name)
+	{
+		var ring = Sim.Find(name).GetComponent<pgimmickPlateManager>();
+		Vector2 centre = Camera.main.WorldToScreenPoint(Sim.Find("pgiimickPlate3").transform.position), last = Sim.ScreenPoint(ring.gameObject);
+		double radius = Vector2.Distance(last, centre), start = Math.Atan2(last.y - centre.y, last.x - centre.x);
+		ring.OnBeginDrag(new PointerEventData { position = last });
+		for (int i = 1; i <= 60; i++)
+		{
+			double a = start + i * 1.5 * Math.PI / 60;
+			var p = centre + new Vector2((float)(radius * Math.Cos(a)), (float)(radius * Math.Sin(a)));
+			ring.OnDrag(new PointerEventData { position = p, delta = p - last });
+			last = p;
+		}
+		ring.OnEndDrag(new PointerEventData { position = last });
+		Shell.Settle();
 	}
 
 	internal static Vector3 Axes(string name)
