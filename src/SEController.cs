@@ -49,6 +49,7 @@ public class SEController : MonoBehaviour {
         obj.GetComponent<SEController>().currentTime = 0;
         obj.GetComponent<SEController>().delayTime = _delayTime;
         obj.GetComponent<SEController>().FadeStart = true;
+        obj.GetComponent<SEController>().FadeInStart = false;
         obj.GetComponent<SEController>().SEsource.loop = false;
         obj.GetComponent<SEController>().SEsource.volume = 1;
     }
@@ -82,6 +83,7 @@ public class SEController : MonoBehaviour {
 		obj.GetComponent<SEController>().currentTime = 0;
 		obj.GetComponent<SEController>().delayTime = _delayTime;
 		obj.GetComponent<SEController>().FadeInStart = true;
+		obj.GetComponent<SEController>().FadeStart = false;
 		obj.GetComponent<SEController>().SEsource.loop = false;
 		obj.GetComponent<SEController>().SEsource.volume = 0;
 	}
