@@ -117,11 +117,12 @@ public class RoomItem7DManager : MonoBehaviour
                     itemManager.itemCombine(7);
                 }
             }else if(itemBoxesManager.returnSelectedCombineItemNo() == -1){
-                // Flag value 2 means the part sits on point 2, so that is what gets detached here.
+                // Flag value 2 means the part sits on point 2, so that is what gets detached here,
+                // part 9 only while part 8 is not on point 1.
                 if(FlagManager.Instance.gimmickFlagNo[14] == 2){
                     FlagManager.Instance.saveGimmickFlag(14, 0);
                     itemManager.itemDismantleSpecify(7, 8, 7);
-                }else if(FlagManager.Instance.gimmickFlagNo[15] == 2){
+                }else if(FlagManager.Instance.gimmickFlagNo[15] == 2 && FlagManager.Instance.gimmickFlagNo[14] != 1){
                     FlagManager.Instance.saveGimmickFlag(15, 0);
                     itemManager.itemDismantleSpecify(7, 9, 7);
                 }
