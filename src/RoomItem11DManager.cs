@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 
-// 16_1 ItemDlgForObjAnim item11D
-
 public class RoomItem11DManager
 	: MonoBehaviour, IPointerClickHandler
 {
@@ -10,8 +8,6 @@ public class RoomItem11DManager
 
 	#region - IPointerClickHandler implementation
 
-	// 09_3 リボルバー再結合
-	// 16_1 ItemDlgForObjAnim item11D
 	public void OnPointerClick (PointerEventData _eventData) {
 		itemManager.itemCombine(25);
 	}

@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 
-// 16_1 ItemDlgForObjAnim 11D
-
 public class RoomItem12DManager
 	: MonoBehaviour, IPointerClickHandler
 {
@@ -10,10 +8,8 @@ public class RoomItem12DManager
 
 	#region - IPointerClickHandler implementation
 
-	// 09_3 リボルバー再結合
-	// 16_1 ItemDlgForObjAnim 11D
 	public void OnPointerClick (PointerEventData _eventData) {
-		itemManager.itemCombine(25);		// リボルバー本体 + シリンダー
+		itemManager.itemCombine(25);		// 拡大鏡の土台 + 拡大鏡のレンズ
 	}
 	#endregion
 }

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 
 // オルゴールオブジェクトのロジック
-// 17 新把握LogicとGimmickFlagControllの把握
 
 public class RoomItem19DManager
 	: MonoBehaviour, IPointerClickHandler
@@ -37,8 +36,6 @@ public class RoomItem19DManager
 
 	#region - IPointerClickHandler implementation
 
-	// 09_4 オルゴール再結合
-	//17 item19code
 	public void OnPointerClick (PointerEventData _eventData) {
 		if (FlagManager.Instance.gimmickFlagNo[58] == 0) {
 			gameMainManager.objAnimationOn();

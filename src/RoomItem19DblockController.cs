@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 
 // オルゴールオブジェクトのロジック
-// 17 新把握LogicとGimmickFlagControllの把握
 
 public class RoomItem19DblockController
 	: MonoBehaviour, IPointerDownHandler, IBeginDragHandler, IDragHandler, IEndDragHandler
@@ -21,7 +20,6 @@ public class RoomItem19DblockController
 
 	#region - IPointerDownHandler implementation
 
-	// 09_4 オルゴール再結合
 	public void OnPointerDown (PointerEventData _eventData) {
 		// Passes whether this dial can be swiped, so the main manager can decide how to treat the
 		// touch.

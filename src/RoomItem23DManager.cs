@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 
-// 16_2 ItemDlgForObjAnim item23D + 前画面解像度AR対応
-
 public class RoomItem23DManager
 	: MonoBehaviour, IPointerClickHandler
 {
@@ -13,8 +11,6 @@ public class RoomItem23DManager
 
 	#region - IPointerClickHandler implementation
 
-	// 09_2 配電箱蓋開閉
-	// 16_2 ItemDlgForObjAnim item23D
 	public void OnPointerClick (PointerEventData _eventData) {
 		roomItem28DManager.GetComponent<RoomItem28DManager>().clickedResizedPanel1();
 	}

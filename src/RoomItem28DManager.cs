@@ -1,8 +1,6 @@
 using UnityEngine;
 
 
-// 16_2 ItemDlgForObjAnim item28D 大開口配電ボックスの解像度AR対応
-
 public class RoomItem28DManager
 	: MonoBehaviour {
 	public ItemManager				itemManager;

@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 
-// 16_8 ItemDlgForObjAnim item32D
-
 public class RoomItem32DManager
 	: MonoBehaviour, IPointerClickHandler {
 
@@ -10,8 +8,6 @@ public class RoomItem32DManager
 
 	#region - IPointerClickHandler implementation
 
-	// 13_3 配電箱分離
-	// 16_8 ItemDlgForObjAnim item32D
 	public void OnPointerClick (PointerEventData _eventData) {
 			// Resets flag 14 before taking item 32 apart.
 			FlagManager.Instance.saveGimmickFlag(14, 0);
