@@ -95,15 +95,15 @@ public class BoxRManager : MonoBehaviour, IPointerDownHandler, IPointerClickHand
 
 	//答えがあってるのか判定
 	private void checkAns(){
-		int c = 0;
+		int correctNum = 0;
 		for (int i = 0; i < ansVal.Length; i++) {
 			if (inputVal [i] == ansVal [i]) {
-				c++;
+				correctNum++;
 			}
 		}
 
 		// All four panels must match; for example, input {2,1,0,3} clears it and sets flag 46.
-		if (c == ansVal.Length) {
+		if (correctNum == ansVal.Length) {
 			FlagManager.Instance.saveGimmickFlag (46, 1);
 			SoundController.Instance.PlaySE ("decision8");
 			boxRclearAnim ();

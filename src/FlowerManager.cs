@@ -100,16 +100,16 @@ public class FlowerManager : MonoBehaviour, IPointerDownHandler, IPointerClickHa
 	{
 		inputVal.Add (_flowerID);
 		if (inputVal.Count == ansVal.Length) {
-			int check = 0;
+			int correctNum = 0;
 			for (int i = 0; i < ansVal.Length; i++) {
 				if (inputVal [i] == ansVal [i]) {
-					check++;
+					correctNum++;
 				}
 			}
 
 			// All six positions must match in order; a single wrong press anywhere fails the whole
 			// sequence.
-			if (check == ansVal.Length) {
+			if (correctNum == ansVal.Length) {
 				FlagManager.Instance.saveGimmickFlag (68, 1);
 				SoundController.Instance.PlaySE ("decision8");
 				gameMainManager.objAnimationOn ();

@@ -85,15 +85,15 @@ public class RoomItem19DManager
 			}
 		}
 
-		int _checkVal = 0;
+		int correctNum = 0;
 
 		for (int i = 0; i < ansNo.Length; i ++) {
 			if (inputNo[i] == ansNo[i]) {
-				_checkVal ++;
+				correctNum ++;
 			}
 		}
 
-		if (_checkVal == ansNo.Length) {
+		if (correctNum == ansNo.Length) {
 			// The flag is saved before the animation so dial drags are ignored from this point on.
 			FlagManager.Instance.saveGimmickFlag(58, 1);
 			item19DclearAnim();
