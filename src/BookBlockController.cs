@@ -11,7 +11,7 @@ public class BookBlockController : MonoBehaviour, IPointerDownHandler, IBeginDra
     public MainCameraManager mainCameraManager;
 
     float startPos;
-    bool isShelfMoving;
+    bool isBlockMoving;
 
     public BookShelfManager bookShelfManager;
 
@@ -107,11 +107,11 @@ public class BookBlockController : MonoBehaviour, IPointerDownHandler, IBeginDra
     {
         if (FlagManager.Instance.gimmickFlagNo[24] == 0)
         {
-            // Swipes of 80 pixels or less are ignored. isShelfMoving blocks a new swipe until the
+            // Swipes of 80 pixels or less are ignored. isBlockMoving blocks a new swipe until the
             // tween or shake finishes.
-            if (Mathf.Abs(startPos - _eventData.position.x) > 80 && ! isShelfMoving)
+            if (Mathf.Abs(startPos - _eventData.position.x) > 80 && ! isBlockMoving)
             {
-                isShelfMoving = true;
+                isBlockMoving = true;
 
                 // A higher slot has a more negative x, so a left swipe raises blockPos.
                 if (startPos > _eventData.position.x)//左にスライド。ブロックは右に行く
@@ -154,12 +154,12 @@ public class BookBlockController : MonoBehaviour, IPointerDownHandler, IBeginDra
     /// </summary>
     public void blockMoveFinished()
     {
-        isShelfMoving = false;
+        isBlockMoving = false;
         bookShelfManager.setBlockPos(myBlockID, blockPos);
     }
 
     public void blockShakeFinished()
     {
-        isShelfMoving = false;
+        isBlockMoving = false;
     }
 }

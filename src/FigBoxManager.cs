@@ -139,12 +139,12 @@ public class FigBoxManager : MonoBehaviour,IPointerDownHandler, IPointerClickHan
     void figTopAnim(int _cnt)
     {
         // Each later box moves a little less. Box 1 moves x 0.05 and z 0.3, box 3 moves x 0.03 and
-        // z 0.28. yPos is applied to z.
+        // z 0.28.
         float xPos= 0.05f- 0.01f *(_cnt-1);
-        float yPos= 0.3f- 0.01f*(_cnt-1);
+        float zPos= 0.3f- 0.01f*(_cnt-1);
         iTween.MoveBy(figBoxes[_cnt],
                       iTween.Hash("x", xPos,
-                                  "z", yPos,
+                                  "z", zPos,
                                   "time",0.5f,
                                   "easeType",iTween.EaseType.easeOutQuad,
                                   "oncomplete", "figboxMoveFinished", "oncompletetarget", this.gameObject));

@@ -41,10 +41,10 @@ public class HintDlg1Controller : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// _val 0 selects Japanese text and any other value selects English. _flagNo is kept so that
+	/// _langNo 0 selects Japanese text and any other value selects English. _flagNo is kept so that
 	/// accepting the offer can report which hint was taken.
 	/// </summary>
-	public void initialSetUp(int _val, int _flagNo){
+	public void initialSetUp(int _langNo, int _flagNo){
 		flagNo = _flagNo;
 
 		dlg1BgImg = Resources.Load<Sprite> ("UI/hintDlg/hintDlgBG");
@@ -54,7 +54,7 @@ public class HintDlg1Controller : MonoBehaviour {
 		btnDlg1Yes.sprite = dlg1BtnBgImg;
 		btnDlg1No.sprite = dlg1BtnBgImg;
 
-		if (_val == 0) {
+		if (_langNo == 0) {
 			textDlg.text = "動画を見てヒントを\n入手しますか？";
 			textWatch.text = "見る";
 			textDontwatch.text = "やめておく";
@@ -65,8 +65,8 @@ public class HintDlg1Controller : MonoBehaviour {
 		}
 	}
 
-	public void openDlg1(int _val, int _val2){
-		initialSetUp (_val, _val2);
+	public void openDlg1(int _langNo, int _flagNo){
+		initialSetUp (_langNo, _flagNo);
 		this.gameObject.SetActive (true);
 	}
 

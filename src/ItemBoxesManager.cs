@@ -125,39 +125,39 @@ public class ItemBoxesManager : MonoBehaviour
 
 	public void addItemBox(int _itemNo, int _itemImg) {
         GameObject clone = Instantiate((GameObject)Resources.Load("UI/ItemBox/Button-ItemBox"));
-        ItemBoxController cmd	= clone.GetComponent<ItemBoxController>();
+        ItemBoxController itemBox	= clone.GetComponent<ItemBoxController>();
 
-		itemboxes.Add(cmd);
+		itemboxes.Add(itemBox);
 		
 		// This temporary boxNo is one higher than the index. sortItemboxNo below sets it back to
 		// the index.
-		cmd.i_box.boxNo = itemboxes.Count;
-        cmd.i_box.itemNo = _itemNo;
-        cmd.i_box.itemImg = _itemImg;
-        cmd.itembox_root = this;
-        cmd.transform.SetParent(this.transform, false);
-        cmd.gameMainManager = gameMainManager;
-        cmd.itemBoxesManager = this;
-        cmd.setItemframeImage(false);
+		itemBox.i_box.boxNo = itemboxes.Count;
+        itemBox.i_box.itemNo = _itemNo;
+        itemBox.i_box.itemImg = _itemImg;
+        itemBox.itembox_root = this;
+        itemBox.transform.SetParent(this.transform, false);
+        itemBox.gameMainManager = gameMainManager;
+        itemBox.itemBoxesManager = this;
+        itemBox.setItemframeImage(false);
 
         // Item 7's picture depends on which parts are attached (flags 14 and 15). A flag
         // combination not listed here leaves the prefab's default image.
         if(_itemNo == 7){
             if(FlagManager.Instance.gimmickFlagNo[14] == 0 && FlagManager.Instance.gimmickFlagNo[15] == 0){
-                cmd.itemImage.sprite = Resources.Load<Sprite>(escapeItems.itemInfo[_itemNo].itemImgBox);
+                itemBox.itemImage.sprite = Resources.Load<Sprite>(escapeItems.itemInfo[_itemNo].itemImgBox);
             }else if(FlagManager.Instance.gimmickFlagNo[14] == 1 && FlagManager.Instance.gimmickFlagNo[15] == 0){
-                cmd.itemImage.sprite = Resources.Load<Sprite>("UI/ItemBoxImages/item29");
+                itemBox.itemImage.sprite = Resources.Load<Sprite>("UI/ItemBoxImages/item29");
             }else if(FlagManager.Instance.gimmickFlagNo[14] == 2 && FlagManager.Instance.gimmickFlagNo[15] == 0){
-                cmd.itemImage.sprite = Resources.Load<Sprite>("UI/ItemBoxImages/item31");
+                itemBox.itemImage.sprite = Resources.Load<Sprite>("UI/ItemBoxImages/item31");
             }else if(FlagManager.Instance.gimmickFlagNo[14] == 0 && FlagManager.Instance.gimmickFlagNo[15] == 1){
-                cmd.itemImage.sprite = Resources.Load<Sprite>("UI/ItemBoxImages/item33");
+                itemBox.itemImage.sprite = Resources.Load<Sprite>("UI/ItemBoxImages/item33");
             }else if(FlagManager.Instance.gimmickFlagNo[14] == 0 && FlagManager.Instance.gimmickFlagNo[15] == 2){
-                cmd.itemImage.sprite = Resources.Load<Sprite>("UI/ItemBoxImages/item32");
+                itemBox.itemImage.sprite = Resources.Load<Sprite>("UI/ItemBoxImages/item32");
             }else if(FlagManager.Instance.gimmickFlagNo[14] == 1 && FlagManager.Instance.gimmickFlagNo[15] == 2){
-                cmd.itemImage.sprite = Resources.Load<Sprite>("UI/ItemBoxImages/item30");
+                itemBox.itemImage.sprite = Resources.Load<Sprite>("UI/ItemBoxImages/item30");
             }
         }else{
-            cmd.itemImage.sprite = Resources.Load<Sprite>(escapeItems.itemInfo[_itemNo].itemImgBox);
+            itemBox.itemImage.sprite = Resources.Load<Sprite>(escapeItems.itemInfo[_itemNo].itemImgBox);
         }
 
         sortItemboxNo();

@@ -38,12 +38,12 @@ public class PrinterPaperController : MonoBehaviour,IPointerDownHandler,IPointer
                 isPicked = true;
                 // The path goes through a raised midpoint to the lifted spot, and the return path
                 // uses the same midpoint, so the page arcs both ways.
-                Vector3[] ease = new Vector3[] {
+                Vector3[] path = new Vector3[] {
                     new Vector3(-3.8517f, 1.5208f, 1.48f), 
                     new Vector3(-3.194f, 1.536f, 1.48f)
                 };
 
-                iTween.MoveTo(this.gameObject, iTween.Hash("path", ease,"time", 0.5f, "easeType", iTween.EaseType.easeInOutQuad));
+                iTween.MoveTo(this.gameObject, iTween.Hash("path", path,"time", 0.5f, "easeType", iTween.EaseType.easeInOutQuad));
 
             }
                       
@@ -95,12 +95,12 @@ public class PrinterPaperController : MonoBehaviour,IPointerDownHandler,IPointer
 
     public void printerPaperBackAnim () {
         isPicked = false;
-        Vector3[] ease = new Vector3[] {
+        Vector3[] path = new Vector3[] {
             new Vector3(-3.8517f, 1.5208f, 1.48f), 
             new Vector3(-3.881777f, 1.330027f, 1.48f)
         };
 
-        iTween.MoveTo(this.gameObject, iTween.Hash("path", ease,"time", 0.5f, "easeType", iTween.EaseType.easeInOutQuad));
+        iTween.MoveTo(this.gameObject, iTween.Hash("path", path,"time", 0.5f, "easeType", iTween.EaseType.easeInOutQuad));
 
     }
 

@@ -13,7 +13,7 @@ public class SEController : MonoBehaviour {
 
 
 	private float 			fadeTime;
-	private bool 			FadeStart;
+	private bool 			FadeOutStart;
 	private bool			FadeInStart;
 
     void Awake()
@@ -48,7 +48,7 @@ public class SEController : MonoBehaviour {
         obj.GetComponent<SEController>().SEsource.Play();
         obj.GetComponent<SEController>().currentTime = 0;
         obj.GetComponent<SEController>().delayTime = _delayTime;
-        obj.GetComponent<SEController>().FadeStart = true;
+        obj.GetComponent<SEController>().FadeOutStart = true;
         obj.GetComponent<SEController>().FadeInStart = false;
         obj.GetComponent<SEController>().SEsource.loop = false;
         obj.GetComponent<SEController>().SEsource.volume = 1;
@@ -83,7 +83,7 @@ public class SEController : MonoBehaviour {
 		obj.GetComponent<SEController>().currentTime = 0;
 		obj.GetComponent<SEController>().delayTime = _delayTime;
 		obj.GetComponent<SEController>().FadeInStart = true;
-		obj.GetComponent<SEController>().FadeStart = false;
+		obj.GetComponent<SEController>().FadeOutStart = false;
 		obj.GetComponent<SEController>().SEsource.loop = false;
 		obj.GetComponent<SEController>().SEsource.volume = 0;
 	}
@@ -123,7 +123,7 @@ public class SEController : MonoBehaviour {
     // Update is called once per frame
     void Update () 
     {
-		if (FadeStart) 
+		if (FadeOutStart) 
         {
             if (delayTime > 0)
             {
@@ -145,7 +145,7 @@ public class SEController : MonoBehaviour {
                 // A finished fade-out also stops playback and clears the clip through SEend.
                 if (currentTime == endTime)
                 {
-                    FadeStart = false;
+                    FadeOutStart = false;
                     SEend();
                 }
             }
