@@ -67,8 +67,7 @@ public class FigBoxManager : MonoBehaviour,IPointerDownHandler, IPointerClickHan
                 // closing tap, only for corner 5 and only while flag 41 is 0.
                 boxStatus++;
             }else if(boxStatus == figBoxes.Length && shelfCornerID == 5 && FlagManager.Instance.gimmickFlagNo[41]==0){
-                GameObject obj = GameObject.Find("frame3");//take my fig5 FrameCollider
-                obj.GetComponent<Collider>().enabled = true;
+                GameObject.Find("frame3").GetComponent<Collider>().enabled = true;//take my fig5 FrameCollider
             }
         }
     }

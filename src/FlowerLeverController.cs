@@ -68,10 +68,10 @@ public class FlowerLeverController : MonoBehaviour,IPointerDownHandler, IPointer
     {
         if (mainCameraManager.checkCameraPosLevel() == 2){
             if(FlagManager.Instance.gimmickFlagNo[68] == 0){
-            ((Collider) GetComponent<BoxCollider>()).enabled = true;  
+            GetComponent<BoxCollider>().enabled = true;  
             }
         }else{
-            ((Collider) GetComponent<BoxCollider>()).enabled = false;
+            GetComponent<BoxCollider>().enabled = false;
         }
     }
 

@@ -59,7 +59,7 @@ public class RoomObjManager : MonoBehaviour {
 	/// </summary>
 	public void setRoomObj(int _objNo) {
 		GameObject _obj = Resources.Load("RoomObjs/obj" + _objNo) as GameObject;
-		roomObj = Instantiate(_obj) as GameObject;
+		roomObj = Instantiate(_obj);
 
 		switch(_objNo) {
 		case 0:
