@@ -213,9 +213,7 @@ public class MHManager : MonoBehaviour, IPointerDownHandler, IPointerClickHandle
         yield return new WaitForSeconds(2.0f);
 
         //restore alpha pos
-        mainCameraManager.setCameraInfo(
-            new Vector3(2.26f, 1.33f, -0.84f),
-            new Vector3(0, 180, 0), 60, 1);
+        mainCameraManager.setCameraInfo(cPos, cAngles, cFieldOfView, 1);
         mainCameraManager.moveCameraPosAnim(1.0f, false);
 
         gameMainManager.objAnimationOff();
@@ -250,9 +248,7 @@ public class MHManager : MonoBehaviour, IPointerDownHandler, IPointerClickHandle
         yield return new WaitForSeconds(1.8f);
 
         //restore alpha pos
-        mainCameraManager.setCameraInfo(
-            new Vector3(2.26f, 1.33f, -0.84f),
-            new Vector3(0, 180, 0), 60, 1);
+        mainCameraManager.setCameraInfo(cPos, cAngles, cFieldOfView, 1);
         mainCameraManager.moveCameraPosAnim(1.0f, false);
 
         gameMainManager.objAnimationOff();
@@ -288,9 +284,7 @@ public class MHManager : MonoBehaviour, IPointerDownHandler, IPointerClickHandle
         yield return new WaitForSeconds(2.0f);
 
         //restore alpha pos
-        mainCameraManager.setCameraInfo(
-            new Vector3(-2.26f, 1.33f, -0.84f),
-            new Vector3(0, 180, 0), 60, 1);
+        mainCameraManager.setCameraInfo(cPos2, cAngles2, cFieldOfView2, 1);
         mainCameraManager.moveCameraPosAnim(1.0f, false);
 
         gameMainManager.objAnimationOff();
@@ -325,9 +319,7 @@ public class MHManager : MonoBehaviour, IPointerDownHandler, IPointerClickHandle
         yield return new WaitForSeconds(1.8f);
 
         //restore alpha pos
-        mainCameraManager.setCameraInfo(
-            new Vector3(-2.26f, 1.33f, -0.84f),
-            new Vector3(0, 180, 0), 60, 1);
+        mainCameraManager.setCameraInfo(cPos2, cAngles2, cFieldOfView2, 1);
         mainCameraManager.moveCameraPosAnim(1.0f, false);
 
         gameMainManager.objAnimationOff();
