@@ -18,7 +18,7 @@ public class MainUiManager : MonoBehaviour {
         gameMainManager.objAnimationOn();
 
         // Flag 81 at 0 means the intro has not played yet; the cover then fades only to half alpha
-        // so it stays dimmed behind the play guide.
+        // before the play guide opens.
         if (FlagManager.Instance.gimmickFlagNo[81] == 0) {
 			iTween.ValueTo (mainBlackBgObj, iTween.Hash ("from", 1.0f, "to", 0.5f, "time", 1.5f, "delay", 3.5f, "onupdate", "changeBlackBgImgAlpha", "onupdatetarget", gameObject, "oncomplete", "closeBlackBg", "oncompletetarget", gameObject));
 		} else {

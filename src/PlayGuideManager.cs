@@ -52,8 +52,8 @@ public class PlayGuideManager : MonoBehaviour {
 			}
 			guideHandImg.sprite = null;
 			Resources.UnloadUnusedAssets();
-			// Restores the text, hand and arrow transforms that guides 1, 2 and 7 rotate, scale or
-			// move, so the next hint starts from defaults.
+			// Restores the text, hand and arrow transforms that the guides rotate, scale or move, so
+			// the next hint starts from defaults.
 			setDefPos();
 			this.gameObject.SetActive (false);
 			gameMainManager.dlgModeOff ();

@@ -17,7 +17,8 @@ public class PshipController : MonoBehaviour {
 
 	//通常
 	public void normalSailAnim(){
-		// The distance scales with wPow; for example, wPow 3 moves x by 0.03 and z by -0.06.
+		// The distance scales with weatherVal; for example, weatherVal 3 moves x by 0.03 and z by
+		// -0.06.
 		iTween.MoveBy (this.gameObject, iTween.Hash ("x", weatherVal*0.01f,"z", weatherVal*-0.02f , "time", 0.6f, "easeType", iTween.EaseType.easeInOutQuad, "oncomplete", "pSail1Finished", "oncompletetarget", this.gameObject));
 		// The yaw turns add up to zero over the sequence (+5 -5 +3 -3 -4 +4), so the ship ends
 		// facing its start direction.

@@ -5,10 +5,6 @@ using UnityEngine.UI;
 public class RoomItem12Manager : MonoBehaviour , IPointerDownHandler, IPointerClickHandler{
 	public GameMainManager gameMainManager;
 	public ItemManager itemManager;
-	/// <summary>
-	/// Pickable only from camera view 2, and only while flag 20 is 0 and flag 19 is above 0; flag
-	/// 20 is then set so the pickup happens once.
-	/// </summary>
 	public MainCameraManager mainCameraManager;
 	public RoomItemManager roomItemManager;
 	public PilamidHoleManager pilamidHoleManager;
@@ -29,6 +25,10 @@ public class RoomItem12Manager : MonoBehaviour , IPointerDownHandler, IPointerCl
 		// is not treated as a swipe.
 		gameMainManager.checkSelectedObj(isSwipable);
 	}
+	/// <summary>
+	/// Pickable only from camera view 2, and only while flag 20 is 0 and flag 19 is above 0; flag
+	/// 20 is then set so the pickup happens once.
+	/// </summary>
 	public void OnPointerClick(PointerEventData _eventData){
 		if(gameMainManager.checkGameStatus() && mainCameraManager.checkCameraPosLevel() == 2 && FlagManager.Instance.gimmickFlagNo[20] == 0 && FlagManager.Instance.gimmickFlagNo[19] > 0){
 			itemManager.itemGet(12);

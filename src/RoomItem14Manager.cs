@@ -45,7 +45,7 @@ public class RoomItem14Manager : MonoBehaviour , IPointerDownHandler, IPointerCl
 	}
 
 	private void changeMyCollider(){
-		// Unlike its neighbours, this item is clickable from view 1 only.
+		// This item is clickable from view 1 only.
 		if(mainCameraManager.checkCameraPosLevel() == 1){
 			this.GetComponent<Collider>().enabled = true;
 		}else{

@@ -42,8 +42,8 @@ public class StageAreaController : MonoBehaviour,IPointerDownHandler, IPointerCl
             mainCameraManager.setCameraInfo(cSBPos, cSBAngles, cSBFieldOfView, 0);
             //front
             if(FlagManager.Instance.gimmickFlagNo[73] == 0){
-                // While flag 73 is 0 the level 1 view is the wide one. Once the key box has
-                // opened, it is the closer view that the open sequence in StageJboxManager also
+                // While flag 73 is 0 the level 1 view is the close, narrow one. Once the key box
+                // has opened, it is the wider view that the open sequence in StageJboxManager also
                 // moves to.
                 mainCameraManager.setCameraInfo(cPos, cAngles, cFieldOfView, 1);
             }else{
